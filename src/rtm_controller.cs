@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+
+/// <summary>
+/// Holds no fields or methods, so attaching it to a scene object adds no behaviour.
+/// </summary>
+public class rtm_controller: MonoBehaviour
+{
+	
+}
