@@ -81,8 +81,8 @@ public class RoundTests
 	[Fact]
 	public void OnlyAKeyPressedInTheHitZoneHitsItsNote()
 	{
-		GuitarGameplay g = Kolo("120 5\n4 0 0\n6 1 0\n8 2 0", "2.5 press 0", "5.4 press 1", "6.9 press 3").Gameplay;
-		Assert.Equal("Notes: 0 / 3 (0%)", Text(g.nguiObj[5]));
+		GuitarGameplay g = Kolo("120 5\n4 0 0\n6 1 0\n8 2 0\n9 4 0", "2.5 press 0", "5.4 press 1", "6.9 press 3", "7.5 down 4").Gameplay;
+		Assert.Equal("Notes: 0 / 4 (0%)", Text(g.nguiObj[5]));
 	}
 
 	[Fact]
@@ -110,10 +110,15 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void HarderDifficultyPaysMorePerNote()
+	public void HarderDifficultyRunsFasterAndPaysMorePerNote()
 	{
 		PlayerPrefs.SetInt("difficulty", 2);
-		Assert.Equal("Your Score: 12", Text(Kolo("120 3\n4 0 0", "3.1 press 0").Gameplay.nguiObj[2]));
+		GameLevel level = Level("120 3\n4 0 0", "3.1 press 0");
+		level.Run(4.5f);
+		Assert.InRange(level.Player.GetCurrentBeat(false), 4.6f, 5);
+		level.Play();
+		Assert.InRange(level.Player.GetCurrentBeat(false), 6, 6.1f);
+		Assert.Equal("Your Score: 12", Text(level.Gameplay.nguiObj[2]));
 	}
 
 	[Fact]
