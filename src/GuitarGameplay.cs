@@ -652,7 +652,7 @@ public class GuitarGameplay : MonoBehaviour
 	 */
 	protected void CreateNoteObjects()
 	{
-		NoteObjects.Clear();
+		DestroyNoteObjects();
 		
 		for (int i = 0; i < Player.Song.Notes.Count; ++i)
 		{

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -221,6 +223,8 @@ public class RoundTests
 		Assert.Equal("Your Score: 10", Text(level.Gameplay.nguiObj[2]));
 		Assert.Equal("You earned 500 coins", Text(level.Gameplay.coinsLabel));
 		Assert.Equal(500, PlayerPrefs.GetInt("coins"));
+		List<GameObject> objekty = (List<GameObject>)typeof(GameObject).GetField("level", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		Assert.Single(objekty, go => go.name == "Note(Clone)");
 		Assert.Equal(1, PlayerPrefs.GetInt("adCount"));
 		Assert.DoesNotContain("Unity Ads", vystup.ToString());
 	}
