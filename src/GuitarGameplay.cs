@@ -75,7 +75,7 @@ public class GuitarGameplay : MonoBehaviour
 	/// <summary>
 	/// The index of the played song.
 	/// </summary>
-	private int songg;
+	private int songIndex;
 	/// <summary>
 	/// The record button.
 	/// </summary>
@@ -148,7 +148,7 @@ public class GuitarGameplay : MonoBehaviour
 	/// <summary>
 	/// The rtm_controller script holder.
 	/// </summary>
-	private rtm_controller rtm_controllerrr;
+	private rtm_controller rtmController;
 	/// <summary>
 	/// The tachometer objects.
 	/// </summary>
@@ -186,7 +186,7 @@ public class GuitarGameplay : MonoBehaviour
 		{
 			// Multiplayer needs an object tagged "RTM" in the scene. Without one,
 			// FindGameObjectWithTag returns null and GetComponent throws.
-			rtm_controllerrr = GameObject.FindGameObjectWithTag("RTM").GetComponent<rtm_controller>();
+			rtmController = GameObject.FindGameObjectWithTag("RTM").GetComponent<rtm_controller>();
 		}
 	}
 
@@ -284,7 +284,7 @@ public class GuitarGameplay : MonoBehaviour
 
 		// nazev skladby
 		int song = PlayerPrefs.GetInt("song");
-		songg = song;
+		songIndex = song;
 		
 		if (song == 0)
 		{
@@ -1253,7 +1253,7 @@ public class GuitarGameplay : MonoBehaviour
 		// Each song index from 0 to 29 keeps two best values under its own keys, with N = index +
 		// 1: "songN" holds the percentage and "_songN" the floored score. Both are only ever
 		// raised. An index outside 0–29 saves nothing.
-		if (songg == 0)
+		if (songIndex == 0)
 		{
 			serialize = PlayerPrefs.GetFloat("song1");
 			if (serialize < Procenta)
@@ -1265,7 +1265,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song1", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 1)
+		else if (songIndex == 1)
 		{
 			serialize = PlayerPrefs.GetFloat("song2");
 			if (serialize < Procenta)
@@ -1277,7 +1277,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song2", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 2)
+		else if (songIndex == 2)
 		{
 			serialize = PlayerPrefs.GetFloat("song3");
 			if (serialize < Procenta)
@@ -1289,7 +1289,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song3", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 3)
+		else if (songIndex == 3)
 		{
 			serialize = PlayerPrefs.GetFloat("song4");
 			if (serialize < Procenta)
@@ -1301,7 +1301,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song4", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 4)
+		else if (songIndex == 4)
 		{
 			serialize = PlayerPrefs.GetFloat("song5");
 			if (serialize < Procenta)
@@ -1313,7 +1313,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song5", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 5)
+		else if (songIndex == 5)
 		{
 			serialize = PlayerPrefs.GetFloat("song6");
 			if (serialize < Procenta)
@@ -1325,7 +1325,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song6", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 6)
+		else if (songIndex == 6)
 		{
 			serialize = PlayerPrefs.GetFloat("song7");
 			if (serialize < Procenta)
@@ -1337,7 +1337,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song7", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 7)
+		else if (songIndex == 7)
 		{
 			serialize = PlayerPrefs.GetFloat("song8");
 			if (serialize < Procenta)
@@ -1349,7 +1349,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song8", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 8)
+		else if (songIndex == 8)
 		{
 			serialize = PlayerPrefs.GetFloat("song9");
 			if (serialize < Procenta)
@@ -1361,7 +1361,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song9", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 9)
+		else if (songIndex == 9)
 		{
 			serialize = PlayerPrefs.GetFloat("song10");
 			if (serialize < Procenta)
@@ -1373,7 +1373,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song10", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 10)
+		else if (songIndex == 10)
 		{
 			serialize = PlayerPrefs.GetFloat("song11");
 			if (serialize < Procenta)
@@ -1385,7 +1385,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song11", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 11)
+		else if (songIndex == 11)
 		{
 			serialize = PlayerPrefs.GetFloat("song12");
 			if (serialize < Procenta)
@@ -1397,7 +1397,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song12", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 12)
+		else if (songIndex == 12)
 		{
 			serialize = PlayerPrefs.GetFloat("song13");
 			if (serialize < Procenta)
@@ -1409,7 +1409,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song13", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 13)
+		else if (songIndex == 13)
 		{
 			serialize = PlayerPrefs.GetFloat("song14");
 			if (serialize < Procenta)
@@ -1421,7 +1421,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song14", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 14)
+		else if (songIndex == 14)
 		{
 			serialize = PlayerPrefs.GetFloat("song15");
 			if (serialize < Procenta)
@@ -1433,7 +1433,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song15", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 15)
+		else if (songIndex == 15)
 		{
 			serialize = PlayerPrefs.GetFloat("song16");
 			if (serialize < Procenta)
@@ -1445,7 +1445,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song16", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 16)
+		else if (songIndex == 16)
 		{
 			serialize = PlayerPrefs.GetFloat("song17");
 			if (serialize < Procenta)
@@ -1457,7 +1457,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song17", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 17)
+		else if (songIndex == 17)
 		{
 			serialize = PlayerPrefs.GetFloat("song18");
 			if (serialize < Procenta)
@@ -1469,7 +1469,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song18", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 18)
+		else if (songIndex == 18)
 		{
 			serialize = PlayerPrefs.GetFloat("song19");
 			if (serialize < Procenta)
@@ -1481,7 +1481,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song19", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 19)
+		else if (songIndex == 19)
 		{
 			serialize = PlayerPrefs.GetFloat("song20");
 			if (serialize < Procenta)
@@ -1493,7 +1493,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song20", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 20)
+		else if (songIndex == 20)
 		{
 			serialize = PlayerPrefs.GetFloat("song21");
 			if (serialize < Procenta)
@@ -1505,7 +1505,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song21", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 21)
+		else if (songIndex == 21)
 		{
 			serialize = PlayerPrefs.GetFloat("song22");
 			if (serialize < Procenta)
@@ -1517,7 +1517,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song22", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 22)
+		else if (songIndex == 22)
 		{
 			serialize = PlayerPrefs.GetFloat("song23");
 			if (serialize < Procenta)
@@ -1529,7 +1529,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song23", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 23)
+		else if (songIndex == 23)
 		{
 			serialize = PlayerPrefs.GetFloat("song24");
 			if (serialize < Procenta)
@@ -1541,7 +1541,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song24", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 24)
+		else if (songIndex == 24)
 		{
 			serialize = PlayerPrefs.GetFloat("song25");
 			if (serialize < Procenta)
@@ -1553,7 +1553,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song25", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 25)
+		else if (songIndex == 25)
 		{
 			serialize = PlayerPrefs.GetFloat("song26");
 			if (serialize < Procenta)
@@ -1565,7 +1565,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song26", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 26)
+		else if (songIndex == 26)
 		{
 			serialize = PlayerPrefs.GetFloat("song27");
 			if (serialize < Procenta)
@@ -1577,7 +1577,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song27", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 27)
+		else if (songIndex == 27)
 		{
 			serialize = PlayerPrefs.GetFloat("song28");
 			if (serialize < Procenta)
@@ -1589,7 +1589,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song28", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 28)
+		else if (songIndex == 28)
 		{
 			serialize = PlayerPrefs.GetFloat("song29");
 			if (serialize < Procenta)
@@ -1601,7 +1601,7 @@ public class GuitarGameplay : MonoBehaviour
 				PlayerPrefs.SetFloat("_song29", Mathf.Floor(Score));
 			}
 		}
-		else if (songg == 29)
+		else if (songIndex == 29)
 		{
 			serialize = PlayerPrefs.GetFloat("song30");
 			if (serialize < Procenta)
