@@ -1196,7 +1196,6 @@ public class GuitarGameplay : MonoBehaviour
 	public void OnSongFinished()
 	{
 		float numNotesHit = GetNumNotesHit();
-		float numNotesMissed = GetNumNotesMissed();
 		// The total is the number of note objects, which is one per song note.
 		float numNotesTotal = NoteObjects.Count;
 		// The hit percentage is rounded down: 87 of 120 notes gives 72.5, which is stored and
@@ -1249,14 +1248,12 @@ public class GuitarGameplay : MonoBehaviour
 		nguiObj[2].SetActive(true);
 		GetComponent<MainMenu>().ukazPauzuProRTM2();
 		
-		float serialize = 0;
 		// Each song index from 0 to 29 keeps two best values under its own keys, with N = index +
 		// 1: "songN" holds the percentage and "_songN" the floored score. Both are only ever
 		// raised. An index outside 0–29 saves nothing.
 		if (songIndex == 0)
 		{
-			serialize = PlayerPrefs.GetFloat("song1");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song1") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song1", Procenta);
 			}
@@ -1267,8 +1264,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 1)
 		{
-			serialize = PlayerPrefs.GetFloat("song2");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song2") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song2", Procenta);
 			}
@@ -1279,8 +1275,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 2)
 		{
-			serialize = PlayerPrefs.GetFloat("song3");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song3") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song3", Procenta);
 			}
@@ -1291,8 +1286,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 3)
 		{
-			serialize = PlayerPrefs.GetFloat("song4");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song4") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song4", Procenta);
 			}
@@ -1303,8 +1297,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 4)
 		{
-			serialize = PlayerPrefs.GetFloat("song5");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song5") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song5", Procenta);
 			}
@@ -1315,8 +1308,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 5)
 		{
-			serialize = PlayerPrefs.GetFloat("song6");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song6") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song6", Procenta);
 			}
@@ -1327,8 +1319,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 6)
 		{
-			serialize = PlayerPrefs.GetFloat("song7");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song7") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song7", Procenta);
 			}
@@ -1339,8 +1330,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 7)
 		{
-			serialize = PlayerPrefs.GetFloat("song8");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song8") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song8", Procenta);
 			}
@@ -1351,8 +1341,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 8)
 		{
-			serialize = PlayerPrefs.GetFloat("song9");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song9") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song9", Procenta);
 			}
@@ -1363,8 +1352,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 9)
 		{
-			serialize = PlayerPrefs.GetFloat("song10");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song10") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song10", Procenta);
 			}
@@ -1375,8 +1363,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 10)
 		{
-			serialize = PlayerPrefs.GetFloat("song11");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song11") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song11", Procenta);
 			}
@@ -1387,8 +1374,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 11)
 		{
-			serialize = PlayerPrefs.GetFloat("song12");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song12") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song12", Procenta);
 			}
@@ -1399,8 +1385,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 12)
 		{
-			serialize = PlayerPrefs.GetFloat("song13");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song13") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song13", Procenta);
 			}
@@ -1411,8 +1396,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 13)
 		{
-			serialize = PlayerPrefs.GetFloat("song14");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song14") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song14", Procenta);
 			}
@@ -1423,8 +1407,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 14)
 		{
-			serialize = PlayerPrefs.GetFloat("song15");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song15") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song15", Procenta);
 			}
@@ -1435,8 +1418,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 15)
 		{
-			serialize = PlayerPrefs.GetFloat("song16");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song16") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song16", Procenta);
 			}
@@ -1447,8 +1429,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 16)
 		{
-			serialize = PlayerPrefs.GetFloat("song17");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song17") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song17", Procenta);
 			}
@@ -1459,8 +1440,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 17)
 		{
-			serialize = PlayerPrefs.GetFloat("song18");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song18") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song18", Procenta);
 			}
@@ -1471,8 +1451,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 18)
 		{
-			serialize = PlayerPrefs.GetFloat("song19");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song19") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song19", Procenta);
 			}
@@ -1483,8 +1462,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 19)
 		{
-			serialize = PlayerPrefs.GetFloat("song20");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song20") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song20", Procenta);
 			}
@@ -1495,8 +1473,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 20)
 		{
-			serialize = PlayerPrefs.GetFloat("song21");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song21") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song21", Procenta);
 			}
@@ -1507,8 +1484,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 21)
 		{
-			serialize = PlayerPrefs.GetFloat("song22");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song22") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song22", Procenta);
 			}
@@ -1519,8 +1495,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 22)
 		{
-			serialize = PlayerPrefs.GetFloat("song23");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song23") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song23", Procenta);
 			}
@@ -1531,8 +1506,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 23)
 		{
-			serialize = PlayerPrefs.GetFloat("song24");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song24") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song24", Procenta);
 			}
@@ -1543,8 +1517,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 24)
 		{
-			serialize = PlayerPrefs.GetFloat("song25");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song25") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song25", Procenta);
 			}
@@ -1555,8 +1528,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 25)
 		{
-			serialize = PlayerPrefs.GetFloat("song26");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song26") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song26", Procenta);
 			}
@@ -1567,8 +1539,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 26)
 		{
-			serialize = PlayerPrefs.GetFloat("song27");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song27") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song27", Procenta);
 			}
@@ -1579,8 +1550,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 27)
 		{
-			serialize = PlayerPrefs.GetFloat("song28");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song28") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song28", Procenta);
 			}
@@ -1591,8 +1561,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 28)
 		{
-			serialize = PlayerPrefs.GetFloat("song29");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song29") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song29", Procenta);
 			}
@@ -1603,8 +1572,7 @@ public class GuitarGameplay : MonoBehaviour
 		}
 		else if (songIndex == 29)
 		{
-			serialize = PlayerPrefs.GetFloat("song30");
-			if (serialize < Procenta)
+			if (PlayerPrefs.GetFloat("song30") < Procenta)
 			{
 				PlayerPrefs.SetFloat("song30", Procenta);
 			}
